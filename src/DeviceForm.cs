@@ -60,7 +60,7 @@ namespace ModbusSerial
 					this.btDeviceRemove.Enabled = true;
 					this.txtID.Enabled = false;//DeviceID can't modify
 					// Port and ID form the device key, so they are locked while modifying.
-					this.txtNickname.Enabled = false;
+					this.txtNickname.Enabled = true;
 					this.cmbCom.Enabled = false;
 					listRegProperty.Clear();
 					addComToCombobox();

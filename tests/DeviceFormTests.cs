@@ -81,6 +81,7 @@ namespace ModbusSerial.Tests
 			Assert.Equal("Pump", Find<TextBox>(pForm, "txtNickname").Text);
 			Assert.Equal("COM1", Find<ComboBox>(pForm, "cmbCom").Text);
 			Assert.False(Find<ComboBox>(pForm, "cmbCom").Enabled);
+			Assert.True(Find<TextBox>(pForm, "txtNickname").Enabled);
 			Assert.True(Find<Button>(pForm, "btDeviceModify").Enabled);
 			Assert.Equal(new[] {"00001~00004", "10001~10008", "40100~40101"}, Rows(pForm));
 
@@ -90,8 +91,10 @@ namespace ModbusSerial.Tests
 			Find<Button>(pForm, "btRemoveFC").PerformClick();
 			Assert.Equal(new[] {"10001~10008"}, Rows(pForm));
 
+			Find<TextBox>(pForm, "txtNickname").Text = "Tank";
 			Assert.Null(ClickForMessage(pForm, "btDeviceModify"));
 			XmlElement Device = SavedDevice("COM1ID1");
+			Assert.Equal("Tank", Setting(Device, "Nickname"));
 			Assert.Equal("1", Setting(Device, "RegisterNumber"));
 			Assert.Equal("DI", Setting(Device, "RegisterType0"));
 			Assert.Equal("0", Setting(Device, "StartAddress0"));
