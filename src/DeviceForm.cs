@@ -195,7 +195,6 @@ namespace ModbusSerial
 			_project.DriverKey = _DriverKey;
 			_project.DeviceKey = _DeviceKey;
 			RecordSetDevice();
-			listRegProperty.Clear();
 		}
 		private void btCancel_Click(object sender, System.EventArgs e)
 		{
@@ -446,7 +445,6 @@ namespace ModbusSerial
 			//更新父視窗的DeviceTreeView
 			ListDriver.IListDriver pForm = (this.MdiParent as ListDriver.IListDriver);
 			pForm.RefreshDriver(); 
-			listRegProperty.Clear();
 		}
 
 		private void addComToCombobox()

@@ -101,6 +101,11 @@ namespace ModbusSerial.Tests
 			Assert.Equal("8", Setting(Device, "RegisterLength0"));
 			Assert.Empty(Names(Device, "CoilStatus"));
 			Assert.Equal(9, Names(Device, "InputStatus").Length);
+
+			// The window stays open: a range added after Modify is saved beside the rows shown.
+			AddRegister(pForm, "", "", "", "", "", "", "99", "2");
+			Assert.Null(ClickForMessage(pForm, "btDeviceModify"));
+			Assert.Equal("2", Setting(SavedDevice("COM1ID1"), "RegisterNumber"));
 		}
 
 		[Fact]
