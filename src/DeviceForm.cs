@@ -71,8 +71,8 @@ namespace ModbusSerial
 					{
 						int RegisterNumber = ConvertToInt(_project.GetDevice("RegisterNumber"));
 						string sRegType = "";
-						int StartAddress = 0;;
-						int Length = 0;;
+						int StartAddress = 0;
+						int Length = 0;
 						uint iType = 0;
 						this.lvFC.Items.Clear();
 						for(int i=0;i<RegisterNumber;i++)
@@ -80,8 +80,8 @@ namespace ModbusSerial
 							System.Windows.Forms.ListViewItem LvItem = new System.Windows.Forms.ListViewItem();
 							RegProperty RegPr = new RegProperty();
 							sRegType = _project.GetDevice("RegisterType" + i.ToString());
-							StartAddress = ConvertToInt(_project.GetDevice("StartAddress" + i.ToString()));;
-							Length = ConvertToInt(_project.GetDevice("RegisterLength" + i.ToString()));;
+							StartAddress = ConvertToInt(_project.GetDevice("StartAddress" + i.ToString()));
+							Length = ConvertToInt(_project.GetDevice("RegisterLength" + i.ToString()));
 							switch (sRegType)
 							{
 								case "DO":
@@ -300,8 +300,8 @@ namespace ModbusSerial
 		{
 			//新填資料寫入Project檔
 			_project.SetDevice("ComPort", cmbCom.Text);
-			_project.SetDevice("ID", (string)txtID.Text);
-			_project.SetDevice("Nickname", (string)txtNickname.Text);
+			_project.SetDevice("ID", txtID.Text);
+			_project.SetDevice("Nickname", txtNickname.Text);
 			//提供Tag的Trigger
 			_project.SetDeviceMemoryNumber("String", 1);
 			_project.SetDeviceMemoryName("String", 0, "Message");
