@@ -150,7 +150,7 @@ namespace ModbusSerial
 			//
 			InitializeComponent();
 		}
-		#region "ButonClick Event"
+		#region "ButtonClick Event"
 		private void btDeviceAdd_Click(object sender, System.EventArgs e)
 		{
 			// The key joins port and ID, for example "COM1" + "ID" + "1" gives "COM1ID1". A
@@ -221,12 +221,12 @@ namespace ModbusSerial
 			pSetRegister.ShowDialog();
 			if(pSetRegister.DialogResult == DialogResult.OK)
 			{
-				int[] Mamory = pSetRegister.ModbusMemoryRange;
+				int[] MemoryRange = pSetRegister.ModbusMemoryRange;
 				for(int i = 0 ; i < 4 ; i++)
 				{
-					// Mamory holds [start, length] pairs for DO, DI, AI and AO at indexes 0..7. A
+					// MemoryRange holds [start, length] pairs for DO, DI, AI and AO at indexes 0..7. A
 					// pair is used only when start >= 0 and length > 0.
-					if(Mamory[i*2] > -1 && Mamory[i*2 + 1] > 0 )
+					if(MemoryRange[i*2] > -1 && MemoryRange[i*2 + 1] > 0 )
 					{
 						System.Windows.Forms.ListViewItem LvItem = new System.Windows.Forms.ListViewItem();
 						uint iType = 0;
@@ -250,9 +250,9 @@ namespace ModbusSerial
 								RegPr.RegType = "AO";
 								break;
 						}
-						LvItem.Text = (Mamory[2 * i] + iType).ToString("00000") + "~" + (Mamory[2 * i] + iType + Mamory[2 * i + 1] - 1).ToString("00000");
-						RegPr.StartAddress = Mamory[2 * i];
-						RegPr.Length = Mamory[2 * i + 1];
+						LvItem.Text = (MemoryRange[2 * i] + iType).ToString("00000") + "~" + (MemoryRange[2 * i] + iType + MemoryRange[2 * i + 1] - 1).ToString("00000");
+						RegPr.StartAddress = MemoryRange[2 * i];
+						RegPr.Length = MemoryRange[2 * i + 1];
 						RegPr.SelectItem = LvItem.Text;
 						listRegProperty.Add(RegPr);
 						this.lvFC.Items.Add(LvItem);
